@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
+using System.Data.Common;
 
 namespace EldeMex
 {
@@ -68,7 +69,7 @@ namespace EldeMex
         {
             // A null SqlIntegratedAuthentication (no choice made yet) counts as false, so the user
             // id and password are used.
-            string dbCredentials = SqlIntegratedAuthentication == true ? "Integrated Security=true" : $"User Id={SqlUserName};Password={SqlPassword}";
+            string dbCredentials = SqlIntegratedAuthentication == true ? "Integrated Security=true" : new DbConnectionStringBuilder { { "User Id", SqlUserName }, { "Password", SqlPassword } }.ConnectionString;
             return $"Server={SqlServerName};{dbCredentials};";
         }
     }
